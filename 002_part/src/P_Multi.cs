@@ -1,0 +1,38 @@
+using UnityEngine;
+
+[System.Serializable]
+public class P_Multi : MonoBehaviour {
+	
+	public GameObject effects;
+	
+	public void Start () {
+	
+	}
+	
+	public void Update () {
+		
+		// Hidden while a multiplier is active; reshown once canMulti is true again.
+		if(!Config.canMulti) gameObject.SetActiveRecursively(false);
+		else gameObject.SetActiveRecursively(true);
+		
+	}
+	
+	public void OnTriggerEnter(Collider hit){
+	
+		if(hit.gameObject.tag == "Player")
+		{
+			
+			if(effects) Game.addChild2(effects, transform.position.x, transform.position.y, transform.position.z);
+			
+			// Cleared before the delay starts, so other multiplier pickups hide next frame.
+			Config.canMulti = false;
+			PlayerControll.instance.canMultiDelay();
+			Destroy(gameObject);
+		}
+		
+	}
+	
+	
+	
+	
+}
