@@ -15,11 +15,11 @@ public class ArrayRandomizer : MonoBehaviour
 
 	public static void RandomizeArray(object[] arr)
 	{
-		// Integer Random.Range excludes its upper bound, so r is always below i. Every element
-		// leaves its slot, and the result is a single cycle.
+		// Integer Random.Range excludes its upper bound, so i + 1 lets r be anything from 0 to i
+		// and an element may stay in its slot.
 		for (int i = arr.Length - 1; i > 0; i += -1)
 		{
-			int r = UnityEngine.Random.Range(0, i);
+			int r = UnityEngine.Random.Range(0, i + 1);
 			object tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;
@@ -30,7 +30,7 @@ public class ArrayRandomizer : MonoBehaviour
 	{
 		for (int i = arr.Length - 1; i > 0; i += -1)
 		{
-			int r = UnityEngine.Random.Range(0, i);
+			int r = UnityEngine.Random.Range(0, i + 1);
 			int tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

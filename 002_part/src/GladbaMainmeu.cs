@@ -51,8 +51,8 @@ public class GladbaMainmeu : MonoBehaviour {
 	
 	public void RandomizeArray(UnityScript.Lang.Array arr) {
 		for (int i = arr.length - 1; i > 0; i--) {
-			// Random.Range with int bounds excludes the maximum, so r never equals i.
-			int r = Random.Range(0,i);
+			// Random.Range with int bounds excludes the maximum, so i+1 lets r equal i.
+			int r = Random.Range(0,i+1);
 			object tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

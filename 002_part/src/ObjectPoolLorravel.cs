@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class Pool{
 	public GameObject theGameObject;
-	public UnityScript.Lang.Array poolContainerArray;
+	public UnityScript.Lang.Array poolContainerArray = new UnityScript.Lang.Array();
 	public int count;
 }
 

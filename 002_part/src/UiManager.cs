@@ -38,7 +38,7 @@ public class UiManager : MonoBehaviour{
 	
 	public GameObject player;
 	
-	public IdnetSample idnetSample;
+	public IDNETSampleOld idnetSample;
 	
 	public void Start () {
 	}
@@ -91,7 +91,7 @@ public class UiManager : MonoBehaviour{
 	
 	public void callScoreboard(){
 		
-		IdnetSample.instance.showLeaderboard();
+		IDNETSampleOld.instance.showLeaderboard();
 	}
 	
 	public void CallGameOver(){
@@ -122,7 +122,7 @@ public class UiManager : MonoBehaviour{
 		// saveHighScore has already run, so a new best makes SCORE equal HIGH_SCORE; >= is what
 		// lets it be posted and shown.
 		if(Config.SCORE >= Config.HIGH_SCORE){
-			IdnetSample.instance.postScoreToLeaderBoard(Config.SCORE);
+			IDNETSampleOld.instance.postScoreToLeaderBoard(Config.SCORE);
 			textBlinkNewHighScore.SetActiveRecursively(true);
 		}
 		
@@ -130,7 +130,7 @@ public class UiManager : MonoBehaviour{
 		gameOverScreen.TextScore.text = "SCORE "+"\""+Config.SCORE+"\"";
 		// When online, the plain score labels are hidden because the leaderboard opens 1.2 s
 		// later.
-		if(IdnetSample.instance.isOnline){
+		if(IDNETSampleOld.instance.isOnline){
 			gameOverScreen.TextHScore.gameObject.SetActive(false);
 			gameOverScreen.TextScore.gameObject.SetActive(false);
 		}
@@ -211,9 +211,8 @@ public class UiManager : MonoBehaviour{
 	
 	public void Update () {
 		if(naCall == false){
-			// This check leaves out the +1 used in the final score, so it can lag behind; naCall
-			// limits the alert to once per scene.
-			if(Config.METERS*Config.MULTIPLIER > Config.HIGH_SCORE){
+			// The score as CallGameOver computes it; naCall limits the alert to once per scene.
+			if(Config.METERS*(Config.MULTIPLIER + 1) > Config.HIGH_SCORE){
 				callNewHighScore();
 				naCall = true;
 			}
