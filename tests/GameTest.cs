@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
@@ -16,6 +18,10 @@ public abstract class GameTest
 	protected static readonly int IdnetPort = FreePort();
 	static readonly IdnetServer idnet = IdnetServer.Start(IdnetPort);
 
+	/// <summary>The game's static state as it was at the start, put back before each test.</summary>
+	static readonly Dictionary<FieldInfo, object> statics = new[] { typeof(Config), typeof(IDNET) }
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public)).ToDictionary(f => f, f => f.GetValue(null));
+
 	static int FreePort()
 	{
 		var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -29,10 +35,7 @@ public abstract class GameTest
 	{
 		Environment.SetEnvironmentVariable("UNITY_WWW_HOST", "127.0.0.1:" + IdnetPort);
 		Engine.Reset();
-		typeof(Config).TypeInitializer.Invoke(null, null);
-		typeof(IDNET).TypeInitializer.Invoke(null, null);
-		IDNET._instanceFound = false;
-		IDNET._instance = null;
+		foreach (var pair in statics) pair.Key.SetValue(null, pair.Value);
 		Engine.log = log.Add;
 		Levels.Register();
 	}
@@ -49,4 +52,8 @@ public abstract class GameTest
 	}
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
+	/// <summary>The first scene object with that name, active or not.</summary>
+	protected static GameObject Any(string name) { return Engine.objects.FirstOrDefault(g => g.name == name); }
+	protected static string Playing(string name) { return Any(name).GetComponent<Animation>().playing; }
+	protected static bool Played(string clip) { return AudioSource.played.Any(p => p.Key == clip); }
 }

@@ -130,11 +130,15 @@ namespace UnityEngine
 		internal static void Step(Routine r)
 		{
 			if (r.owner.gameObject != null && (r.owner.gameObject.destroyed || !r.owner.gameObject.activeInHierarchy)) return;
-			if (!r.body.MoveNext()) return;
+			try { if (!r.body.MoveNext()) return; }
+			catch (Exception e) { LogException(e); return; }
 			if (r.body.Current is WaitForSeconds w) { r.resumeAt = now + w.seconds; r.resumeFrame = 0; }
 			else { r.resumeAt = 0; r.resumeFrame = frame + 1; }
 			routines.Add(r);
 		}
+
+		/// <summary>As in Unity, a script's exception is logged and the frame goes on.</summary>
+		static void LogException(Exception e) { log(e.GetType().Name + ": " + e.Message); }
 
 		/// <summary>Calls a method by name, private ones too; one returning IEnumerator is started
 		/// as a coroutine. False when the script has no such method.</summary>
@@ -147,7 +151,7 @@ namespace UnityEngine
 			if (method == null) return false;
 			object result;
 			try { result = method.Invoke(target, withArg ? new[] { arg } : null); }
-			catch (TargetInvocationException e) { throw e.InnerException; }
+			catch (TargetInvocationException e) { LogException(e.InnerException); return true; }
 			if (result is IEnumerator routine) target.StartCoroutine(routine);
 			return true;
 		}
