@@ -446,6 +446,25 @@ public class RunnerTests : GameTest
 	}
 
 	[Fact]
+	public void GameOverPostsTheScoreAndOpensTheLeaderboardWhenOnline()
+	{
+		string nick = "runner" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+		Start(2);
+		Run("send IDNET register", "type 0 " + nick + "@x.io", "type 1 " + nick, "type 2 pw", "click REGISTER", "wait 2");
+		Run("type 0 " + nick + "@x.io", "type 1 pw", "click LOGIN", "wait 2");
+		Assert.True(IDNETSampleOld.instance.isOnline);
+		Config.METERS = 2000000000;
+		Run("touch gObs", "wait 1.1");
+		Assert.Contains("Score post successfull", log);
+		Assert.DoesNotContain("Box: Leaderboard", GUI.drawn);
+		Assert.False(Any("TextScore").activeSelf);
+		Run("wait 0.2");
+		int row = GUI.drawn.FindIndex(l => l.EndsWith(") \"" + nick + "\""));
+		Assert.Contains("Box: Leaderboard", GUI.drawn);
+		Assert.Equal("Label: 2000000000", GUI.drawn[row + 1]);
+	}
+
+	[Fact]
 	public void PauseStopsTheRunAndResumeGoesOn()
 	{
 		Start(2);
@@ -525,14 +544,18 @@ public class RunnerTests : GameTest
 		var ints = Enumerable.Range(0, 200).Select(i => MyF.randomInt(1, 3)).ToArray();
 		Assert.Equal(new[] { 1, 2, 3 }, ints.Distinct().OrderBy(i => i));
 		Assert.InRange(MyF.randomDecimal(2, 3), 2, 3);
-		int stayed = 0;
+		int stayed = 0, idleStayed = 0;
 		for (int i = 0; i < 100; i++)
 		{
 			var pair = new[] { 1, 2 };
 			ArrayRandomizer.RandomizeArray(pair);
 			if (pair[0] == 1) stayed++;
+			var clips = new UnityScript.Lang.Array("chest", "idle1");
+			Find("Player").AddComponent<GladbaMainmeu>().RandomizeArray(clips);
+			if ((string)clips[0] == "chest") idleStayed++;
 		}
 		Assert.InRange(stayed, 20, 80);
+		Assert.InRange(idleStayed, 20, 80);
 		Assert.Equal(new[] { 0, 0, 2 }, ArrayRandomizer.IntArrayExpander(new[] { 2, 0, 1 }));
 		Assert.Equal(new[] { 3, 3, 4 }, ArrayRandomizer.IntDistributor(10, 3));
 		Assert.Equal(new[] { 1, 1, 0, 0, 0 }, ArrayRandomizer.IntDistributor(2, 5));
