@@ -10,6 +10,5 @@ public class TweenColor : MonoBehaviour
 {
 	/// <summary>The direction of the last Play: true forward, false back.</summary>
 	public bool forward;
-	public int plays;
-	public void Play(bool forward) { this.forward = forward; plays++; }
+	public void Play(bool forward) { this.forward = forward; }
 }

@@ -531,12 +531,12 @@ public class RunnerTests : GameTest
 	public void HelpersCloneRandomizeAndArrangeArrays()
 	{
 		Start(2);
-		GameObject spark = Resources.Load("IDNET") as GameObject, parent = Find("UiManager");
-		Game.addChild(spark);
-		Game.addChildP(spark, parent.transform);
-		Game.addChildParent(spark, "ObjectPoolingLorravel");
-		Game.addChild2(spark, 1, 2, 3);
-		GameObject[] clones = Engine.objects.Where(g => g.name == "IDNET(Clone)").ToArray();
+		GameObject logo = Find("SponsorLogo"), parent = Find("UiManager");
+		Game.addChild(logo);
+		Game.addChildP(logo, parent.transform);
+		Game.addChildParent(logo, "ObjectPoolingLorravel");
+		Game.addChild2(logo, 1, 2, 3);
+		GameObject[] clones = Engine.objects.Where(g => g.name == "SponsorLogo(Clone)").ToArray();
 		Assert.Equal(4, clones.Length);
 		Assert.Equal(parent.transform, clones[1].transform.parent);
 		Assert.Equal("ObjectPoolingLorravel", clones[2].transform.parent.gameObject.tag);

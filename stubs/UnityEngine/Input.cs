@@ -17,7 +17,6 @@ namespace UnityEngine
 		public static bool GetKeyDown(string name) { return down.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(Name(key)); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(Name(key)); }
-		public static bool GetKey(string name) { return held.Contains(name); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 

@@ -47,7 +47,7 @@ namespace UnityEngine
 		{
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (!f.IsNotSerialized) f.SetValue(to, CopyValue(f.GetValue(from), map));
+					if (!f.IsDefined(typeof(NonSerializedAttribute))) f.SetValue(to, CopyValue(f.GetValue(from), map));
 		}
 
 		static object CopyValue(object v, Dictionary<object, object> map)
@@ -61,7 +61,7 @@ namespace UnityEngine
 				return copy;
 			}
 			Type type = v.GetType();
-			if (type.IsClass && !(v is Object) && type.IsSerializable && type.Namespace == null && !(v is string))
+			if (type.IsClass && !(v is Object) && type.IsDefined(typeof(SerializableAttribute), false) && type.Namespace == null && !(v is string))
 			{
 				object copy = Activator.CreateInstance(type);
 				foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public))
