@@ -486,11 +486,13 @@ public class RunnerTests : GameTest
 	public void RestartResetsTheRunAndMainMenuLoadsLevelOne()
 	{
 		Start(2);
-		Run("wait 0.5", "touch multiplier", "touch gObs", "send UiManager RestartGame");
+		Run("wait 0.5", "touch multiplier", "key s", "touch gObs", "send UiManager RestartGame");
 		Assert.Equal(2, Application.loadedLevel);
-		Assert.False(Config.IS_GAME_OVER || Config.GAME_IS_PAUSED);
+		Assert.False(Config.IS_GAME_OVER || Config.GAME_IS_PAUSED || Config.IS_SLIDING);
 		Assert.Equal(0, Config.MULTIPLIER);
 		Assert.InRange(Config.METERS, 0, 5);
+		Run("key s");
+		Assert.Equal("slide", Playing("Character"));
 		Run("send UiManager MainMenu");
 		Assert.Equal(1, Application.loadedLevel);
 	}

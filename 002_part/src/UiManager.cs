@@ -198,6 +198,9 @@ public class UiManager : MonoBehaviour{
 			Config.IS_GAME_OVER = false;
 			Config.getOutOnTurn = true;
 			Config.corner = "none";
+			Config.IS_SLIDING = false;
+			Config.IS_JUMPING = false;
+			Config.SUPER_SPEED = false;
 			
 			Config.canMagnet = false;
 			Config.canSpeedUp = false;
