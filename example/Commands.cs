@@ -111,6 +111,10 @@ public static class Commands
 			foreach (UILabel label in active.GetComponents<UILabel>()) Console.WriteLine("  label " + label.name + ": " + label.text);
 			foreach (GUIText text in active.GetComponents<GUIText>()) Console.WriteLine("  text " + text.name + ": " + text.text);
 		}
+		Console.WriteLine("  volume " + AudioListener.volume.ToString(CultureInfo.InvariantCulture));
+		foreach (var sound in AudioSource.played)
+			Console.WriteLine("  sound " + sound.Key + " at " + sound.Value.ToString(CultureInfo.InvariantCulture));
+		AudioSource.played.Clear();
 		if (name == null) return;
 		GameObject go = GameObject.Find(name) ?? Engine.objects.FirstOrDefault(g => g.name == name);
 		if (go == null)

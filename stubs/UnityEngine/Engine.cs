@@ -3,7 +3,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
+using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -152,6 +154,7 @@ namespace UnityEngine
 			object result;
 			try { result = method.Invoke(target, withArg ? new[] { arg } : null); }
 			catch (TargetInvocationException e) { LogException(e.InnerException); return true; }
+			catch (ArgumentException e) { LogException(e); return true; }
 			if (result is IEnumerator routine) target.StartCoroutine(routine);
 			return true;
 		}
@@ -190,15 +193,30 @@ namespace UnityEngine
 		public static void ExternalEval(string script) { Engine.log("[ExternalEval] " + script); }
 	}
 
+	/// <summary>Kept in memory, and in the file the setting UNITY_PLAYERPREFS names, if any: read at
+	/// the first use, written on each change.</summary>
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
-		public static void SetString(string key, string value) { values[key] = value; }
+		static readonly string file = Environment.GetEnvironmentVariable("UNITY_PLAYERPREFS");
+		static readonly Dictionary<string, object> values = Read();
+
+		static Dictionary<string, object> Read()
+		{
+			var read = new Dictionary<string, object>();
+			if (file == null || !File.Exists(file)) return read;
+			foreach (var pair in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(file)))
+				read[pair.Key] = pair.Value.ValueKind == JsonValueKind.Number ? pair.Value.GetInt32() : (object)pair.Value.GetString();
+			return read;
+		}
+
+		static void Save() { if (file != null) File.WriteAllText(file, JsonSerializer.Serialize(values)); }
+
+		public static void SetString(string key, string value) { values[key] = value; Save(); }
 		public static string GetString(string key) { return values.TryGetValue(key, out object v) && v is string s ? s : ""; }
-		public static void SetInt(string key, int value) { values[key] = value; }
+		public static void SetInt(string key, int value) { values[key] = value; Save(); }
 		public static int GetInt(string key) { return values.TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteAll() { values.Clear(); }
+		public static void DeleteAll() { values.Clear(); Save(); }
 	}
 
 	public static class Resources
