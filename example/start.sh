@@ -7,7 +7,7 @@ cd "$(dirname "$0")/.."
 port=${IDNET_PORT:-5077}
 dotnet build -nologo -v q stubs/IdnetService/IdnetService.csproj >&2
 dotnet build -nologo -v q example/Host.csproj >&2
-dotnet stubs/IdnetService/bin/Debug/net10.0/IdnetService.dll "$port" < /dev/null &
+dotnet stubs/IdnetService/bin/Debug/net10.0/IdnetService.dll "$port" &
 server=$!
 trap 'kill $server' EXIT
 sleep 1

@@ -11,7 +11,7 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Threading;
 
-public class IdnetServer : IDisposable
+public class IdnetServer
 {
 	private class User
 	{
@@ -43,37 +43,22 @@ public class IdnetServer : IDisposable
 	private long nextOrder = 1;
 
 	private readonly HttpListener listener = new HttpListener();
-	private Thread acceptThread;
 
 	public static IdnetServer Start(int port)
 	{
 		var server = new IdnetServer();
 		server.listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		server.listener.Start();
-		server.acceptThread = new Thread(server.AcceptLoop) { IsBackground = true, Name = "IdnetServer" };
-		server.acceptThread.Start();
+		new Thread(server.AcceptLoop) { IsBackground = true, Name = "IdnetServer" }.Start();
 		return server;
 	}
 
-	public void Dispose()
-	{
-		try { listener.Stop(); listener.Close(); } catch (ObjectDisposedException) { }
-		if (acceptThread != null && acceptThread != Thread.CurrentThread)
-			acceptThread.Join(2000);
-	}
-
+	// Serves on the port given until it is stopped.
 	public static void Main(string[] args)
 	{
-		int port = args.Length > 0 ? int.Parse(args[0]) : 5077;
-		using (Start(port))
-		{
-			Console.WriteLine("id.net stand-in on http://127.0.0.1:" + port);
-			bool readAny = false;
-			while (Console.In.ReadLine() != null)
-				readAny = true;
-			if (!readAny)
-				Thread.Sleep(Timeout.Infinite);
-		}
+		Start(int.Parse(args[0]));
+		Console.WriteLine("id.net stand-in on http://127.0.0.1:" + args[0]);
+		Thread.Sleep(Timeout.Infinite);
 	}
 
 	private void AcceptLoop()
@@ -131,14 +116,10 @@ public class IdnetServer : IDisposable
 		catch (JsonException) { return new JsonObject(); }
 	}
 
-	// A string field as is; a number or other value as its JSON text; missing or null gives null.
+	// A string field; missing, null or not a string gives null.
 	private static string Field(JsonObject body, string name)
 	{
-		if (!body.TryGetPropertyValue(name, out JsonNode value) || value == null)
-			return null;
-		if (value is JsonValue v && v.TryGetValue(out string s))
-			return s;
-		return value.ToJsonString();
+		return body.TryGetPropertyValue(name, out JsonNode value) && value is JsonValue v && v.TryGetValue(out string s) ? s : null;
 	}
 
 	private static string Write(JsonNode node)
@@ -214,56 +195,46 @@ public class IdnetServer : IDisposable
 		return key != null && sessions.TryGetValue(key, out Session session) ? session : null;
 	}
 
-	private string Submit(JsonObject body)
+	// Runs act on the session user's saved keys and the body's key: an unknown session, or a key
+	// that act doesn't find (null answer), is an error.
+	private string WithKey(JsonObject body, Func<Dictionary<string, string>, string, JsonObject> act)
 	{
 		Session session = FindSession(body);
 		if (session == null)
 			return Error("Invalid session");
 		string key = Field(body, "key");
-		if (key == null)
-			return Error("Key missing");
-		session.User.Saved[key] = Field(body, "value") ?? "";
-		return Write(new JsonObject { ["status"] = "ok" });
+		JsonObject answer = key == null ? null : act(session.User.Saved, key);
+		return answer == null ? Error("Key not found") : Write(answer);
+	}
+
+	private string Submit(JsonObject body)
+	{
+		return WithKey(body, (saved, key) =>
+		{
+			saved[key] = Field(body, "value") ?? "";
+			return new JsonObject { ["status"] = "ok" };
+		});
 	}
 
 	private string Retrieve(JsonObject body)
 	{
-		Session session = FindSession(body);
-		if (session == null)
-			return Error("Invalid session");
-		string key = Field(body, "key");
-		if (key == null || !session.User.Saved.TryGetValue(key, out string value))
-			return Error("Key not found");
-		return Write(new JsonObject { ["jsondata"] = value });
+		return WithKey(body, (saved, key) => saved.TryGetValue(key, out string value) ? new JsonObject { ["jsondata"] = value } : null);
 	}
 
 	private string Remove(JsonObject body)
 	{
-		Session session = FindSession(body);
-		if (session == null)
-			return Error("Invalid session");
-		string key = Field(body, "key");
-		if (key == null || !session.User.Saved.Remove(key))
-			return Error("Key not found");
-		return Write(new JsonObject { ["status"] = "ok" });
+		return WithKey(body, (saved, key) => saved.Remove(key) ? new JsonObject { ["status"] = "ok" } : null);
 	}
 
-	// A JSON integer or a string holding an integer is recorded; anything else answers false.
+	// A JSON integer is recorded; anything else answers false.
 	private string PostScore(JsonObject body)
 	{
 		Session session = FindSession(body);
 		if (session == null)
 			return Error("Invalid session");
-		body.TryGetPropertyValue("score", out JsonNode node);
 		long score = 0;
-		bool ok = false;
-		if (node is JsonValue value)
-		{
-			if (value.GetValueKind() == JsonValueKind.Number)
-				ok = long.TryParse(value.ToJsonString(), out score);
-			else
-				ok = value.TryGetValue(out string text) && long.TryParse(text.Trim(), out score);
-		}
+		bool ok = body.TryGetPropertyValue("score", out JsonNode node) && node is JsonValue value
+			&& value.GetValueKind() == JsonValueKind.Number && long.TryParse(value.ToJsonString(), out score);
 		if (ok)
 		{
 			if (!scores.TryGetValue(session.AppId, out var board))

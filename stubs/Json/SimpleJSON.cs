@@ -45,10 +45,7 @@ namespace SimpleJSON
 			foreach (var item in items)
 			{
 				writer.WritePropertyName(item.Key);
-				if (item.Value == null)
-					writer.WriteNullValue();
-				else
-					item.Value.Write(writer);
+				item.Value.Write(writer);
 			}
 			writer.WriteEndObject();
 		}

@@ -28,7 +28,6 @@ namespace UnityEngine
 	public class GUIText : Behaviour
 	{
 		public string text = "";
-		internal override void CopyTo(Component clone) { ((GUIText)clone).text = text; }
 	}
 
 	public class AnimationState
@@ -69,7 +68,5 @@ namespace UnityEngine
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { played.Add(new KeyValuePair<string, float>(clip == null ? null : clip.name, volume)); }
 		public void Play() { PlayClipAtPoint(clip, transform.position, volume); }
-
-		internal override void CopyTo(Component clone) { ((AudioSource)clone).clip = clip; ((AudioSource)clone).volume = volume; }
 	}
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>(), held = new HashSet<string>();
+		static readonly HashSet<string> down = new HashSet<string>(), up = new HashSet<string>();
 		static bool mouseDown, mouseUp;
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
@@ -20,13 +20,13 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 
-		/// <summary>For the host: a key goes down (held until released) for the next frame.</summary>
-		public static void PressKey(string name) { down.Add(name); held.Add(name); }
-		public static void ReleaseKey(string name) { up.Add(name); held.Remove(name); }
+		/// <summary>For the host: a key goes down, or up, for the next frame.</summary>
+		public static void PressKey(string name) { down.Add(name); }
+		public static void ReleaseKey(string name) { up.Add(name); }
 		public static void PressMouse(float x, float y) { mousePosition = new Vector3(x, y, 0); mouseDown = true; }
 		public static void ReleaseMouse(float x, float y) { mousePosition = new Vector3(x, y, 0); mouseUp = true; }
 
 		internal static void NextFrame() { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
-		internal static void Clear() { NextFrame(); held.Clear(); acceleration = Vector3.zero; }
+		internal static void Clear() { NextFrame(); acceleration = Vector3.zero; }
 	}
 }

@@ -241,8 +241,6 @@ namespace UnityEngine
 		public string tag { get { return gameObjectRef.tag; } }
 
 		public T GetComponent<T>() where T : class { return gameObjectRef.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return gameObjectRef.GetComponent(type); }
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObjectRef.SendMessage(methodName, value, options); }
 
 		/// <summary>Copies an engine component's state into its clone.</summary>
 		internal virtual void CopyTo(Component clone) { }

@@ -9,7 +9,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface IAchievement
 	{
 		string id { get; }
-		double percentCompleted { get; }
 	}
 }
 
@@ -25,7 +24,6 @@ namespace UnityEngine
 		class Achievement : IAchievement
 		{
 			public string id { get; set; }
-			public double percentCompleted { get; set; }
 		}
 
 		internal static readonly List<IAchievement> reported = new List<IAchievement>();
@@ -34,7 +32,7 @@ namespace UnityEngine
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
 			reported.RemoveAll(a => a.id == achievementID);
-			reported.Add(new Achievement { id = achievementID, percentCompleted = progress });
+			reported.Add(new Achievement { id = achievementID });
 			callback(true);
 		}
 
