@@ -51,6 +51,23 @@ public abstract class GameTest
 		foreach (string command in commands) Commands.Run(command);
 	}
 
+	protected static string Id() { return Guid.NewGuid().ToString("N").Substring(0, 10); }
+
+	/// <summary>Registers a new user on the register panel; the login panel is open after.</summary>
+	protected string NewUser()
+	{
+		string nick = "n" + Id();
+		Run("send IDNET register", "type 0 " + nick + "@x.io", "type 1 " + nick, "type 2 pw", "click REGISTER", "wait 2");
+		return nick;
+	}
+
+	protected string LogIn()
+	{
+		string nick = NewUser();
+		Run("type 0 " + nick + "@x.io", "type 1 pw", "click LOGIN", "wait 2");
+		return nick;
+	}
+
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 	/// <summary>The first scene object with that name, active or not.</summary>
 	protected static GameObject Any(string name) { return Engine.objects.FirstOrDefault(g => g.name == name); }

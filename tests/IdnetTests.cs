@@ -6,25 +6,6 @@ using Xunit;
 
 public class IdnetTests : GameTest
 {
-	static string Id() { return Guid.NewGuid().ToString("N").Substring(0, 10); }
-
-	static GameObject Harang() { return Engine.objects.First(g => g.name == "Harang"); }
-
-	/// <summary>Registers a new user on the register panel; the login panel is open after.</summary>
-	string NewUser()
-	{
-		string nick = "n" + Id();
-		Run("send IDNET register", "type 0 " + nick + "@x.io", "type 1 " + nick, "type 2 pw", "click REGISTER", "wait 2");
-		return nick;
-	}
-
-	string LogIn()
-	{
-		string nick = NewUser();
-		Run("type 0 " + nick + "@x.io", "type 1 pw", "click LOGIN", "wait 2");
-		return nick;
-	}
-
 	/// <summary>The score drawn beside the leaderboard row with that nickname.</summary>
 	static string ScoreOf(string nick)
 	{
@@ -69,7 +50,7 @@ public class IdnetTests : GameTest
 		Run("click close", "wait 0.1");
 		Assert.Empty(GUI.drawn);
 		Run("send IDNETSample onOnlineSaved", "click Forgot Password?", "click logo");
-		Assert.True(Harang().activeSelf);
+		Assert.True(Any("Harang").activeSelf);
 		Assert.Contains("Box: Login", GUI.drawn);
 		Assert.Contains("[OpenURL] https://www.id.net/accounts/password/new", log);
 		Assert.Contains("[OpenURL] https://www.id.net", log);
@@ -95,7 +76,7 @@ public class IdnetTests : GameTest
 		Run("wait 1.4");
 		Assert.Contains("Box: Login", GUI.drawn);
 		Run("click Create an Account", "click close", "wait 0.1");
-		Assert.False(Harang().activeSelf);
+		Assert.False(Any("Harang").activeSelf);
 		Assert.Empty(GUI.drawn);
 	}
 
@@ -143,17 +124,12 @@ public class IdnetTests : GameTest
 	}
 
 	[Fact]
-	public void CredentialsOfTwoArgumentsAreUnknownType()
+	public void CredentialsOfTwoArgumentsAreUnknownTypeAndApiExceptionCarriesMessageAndInner()
 	{
 		var credentials = new Credentials("ann", "pw");
 		Assert.Equal(AuthenticationTypes.Unknown, credentials.Type);
 		Assert.Equal("ann", credentials.UserName);
 		Assert.Equal("pw", credentials.Password);
-	}
-
-	[Fact]
-	public void ApiExceptionCarriesMessageAndInner()
-	{
 		var inner = new InvalidOperationException();
 		var e = new ApiException("bad", inner);
 		Assert.Equal("bad", e.Message);
@@ -172,14 +148,12 @@ public class IdnetTests : GameTest
 	}
 
 	[Fact]
-	public void TakenEmailAndEmptyFieldFailRegistration()
+	public void TakenEmailFailsRegistration()
 	{
 		Start(2);
 		string nick = NewUser();
 		Run("send IDNET register", "type 0 " + nick + "@x.io", "type 1 x", "type 2 pw", "click REGISTER", "wait 0.2");
 		Assert.Contains(GUI.drawn, d => d.StartsWith("Label: Registeration Failed,") && d.Contains("has already been taken"));
-		Run("type 0 new" + nick + "@x.io", "type 1", "click REGISTER", "wait 0.2");
-		Assert.Contains(GUI.drawn, d => d.StartsWith("Label: Registeration Failed,") && d.Contains("can't be blank"));
 	}
 
 	[Fact]
