@@ -21,11 +21,17 @@ public static class Commands
 		{
 			switch (words[0])
 			{
-				case "wait": for (int i = (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / FrameTime); i > 1; i--) Engine.Frame(FrameTime); break;
+				case "wait":
+					for (int i = (int)Math.Round(Number(words[1]) / FrameTime); i > 1; i--) Engine.Frame(FrameTime);
+					break;
 				case "key": Input.PressKey(words[1]); Engine.Frame(FrameTime); Input.ReleaseKey(words[1]); break;
 				case "press": Input.PressKey(words[1]); break;
 				case "release": Input.ReleaseKey(words[1]); break;
-				case "swipe": Input.PressMouse(Number(words[1]), Number(words[2])); Engine.Frame(FrameTime); Input.ReleaseMouse(Number(words[3]), Number(words[4])); break;
+				case "swipe":
+					Input.PressMouse(Number(words[1]), Number(words[2]));
+					Engine.Frame(FrameTime);
+					Input.ReleaseMouse(Number(words[3]), Number(words[4]));
+					break;
 				case "tilt": Input.acceleration = new Vector3(0, Number(words[1]), 0); break;
 				case "touch": Meet(words[1], true); break;
 				case "leave": Meet(words[1], false); break;
@@ -98,7 +104,8 @@ public static class Commands
 		foreach (MonoBehaviour c in target.GetComponents<MonoBehaviour>())
 			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 				if (m.Name == method && m.GetParameters().Length == 1) type = m.GetParameters()[0].ParameterType;
-		object value = type == typeof(int) ? int.Parse(arg) : type == typeof(string[]) ? arg.Split(' ', StringSplitOptions.RemoveEmptyEntries) : (object)arg;
+		object value = type == typeof(int) ? int.Parse(arg)
+			: type == typeof(string[]) ? arg.Split(' ', StringSplitOptions.RemoveEmptyEntries) : (object)arg;
 		target.SendMessage(method, value);
 	}
 
@@ -123,6 +130,9 @@ public static class Commands
 			return;
 		}
 		Animation animation = go.GetComponent<Animation>();
-		Console.WriteLine("  " + name + ": position " + go.transform.position + ", y rotation " + go.transform.eulerAngles.y.ToString("0", CultureInfo.InvariantCulture) + ", " + (go.activeInHierarchy ? "active" : "inactive") + (animation != null ? ", playing " + (animation.playing ?? "nothing") : ""));
+		Console.WriteLine("  " + name + ": position " + go.transform.position
+			+ ", y rotation " + go.transform.eulerAngles.y.ToString("0", CultureInfo.InvariantCulture)
+			+ ", " + (go.activeInHierarchy ? "active" : "inactive")
+			+ (animation != null ? ", playing " + (animation.playing ?? "nothing") : ""));
 	}
 }

@@ -175,7 +175,11 @@ public static class Levels
 		controll.gladbaSizer = Animated("GladbaSizer", player);
 		controll.shadow = Make("Shadow", player);
 		controll.spark = spark;
-		controll.soundsGoliath = new SoundsGoliath { soundJump = Clips("jump"), soundHit = Clips("hit"), soundSide = Clips("side"), soundFall = Clips("fall"), soundSlide = Clips("slide"), soundFootStep = Clips("step"), soundSizeUp = Clips("sizeUp") };
+		controll.soundsGoliath = new SoundsGoliath
+		{
+			soundJump = Clips("jump"), soundHit = Clips("hit"), soundSide = Clips("side"), soundFall = Clips("fall"),
+			soundSlide = Clips("slide"), soundFootStep = Clips("step"), soundSizeUp = Clips("sizeUp")
+		};
 		player.AddComponent<MouseControll>().character = character;
 		player.AddComponent<SpeedUpHit>();
 		Trigger("FrontHit", player, "frontHit");
@@ -212,7 +216,12 @@ public static class Levels
 		ui.idnetSample = sample;
 
 		var generator = Make("PlaceGenerator").AddComponent<PlaceGenerator>();
-		generator.lands = new[] { new Places { land = Land("Land1", null, effects) }, new Places { land = Land("LandLeft", "leftCorner", effects) }, new Places { land = Land("LandRight", "rightCorner", effects) } };
+		generator.lands = new[]
+		{
+			new Places { land = Land("Land1", null, effects) },
+			new Places { land = Land("LandLeft", "leftCorner", effects) },
+			new Places { land = Land("LandRight", "rightCorner", effects) }
+		};
 		generator.tutorialLand = Land("TutorialLand", "rightCorner", effects, true);
 		generator.startLand = Land("StartLand", null, effects);
 

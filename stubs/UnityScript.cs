@@ -28,6 +28,9 @@ namespace Boo.Lang.Runtime
 		/// <summary>Joins the two operands as text.</summary>
 		public static string op_Addition(object lhs, object rhs) { return Convert.ToString(lhs) + Convert.ToString(rhs); }
 
-		public static object Coerce(object value, Type toType) { return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType); }
+		public static object Coerce(object value, Type toType)
+		{
+			return value == null || toType.IsInstanceOfType(value) ? value : Convert.ChangeType(value, toType);
+		}
 	}
 }

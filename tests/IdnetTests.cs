@@ -161,7 +161,8 @@ public class IdnetTests : GameTest
 	{
 		Start(2);
 		Run("send IDNET submit k v", "send IDNET retrieve k", "send IDNET remove k", "send IDNET postscore 5");
-		Run("send IDNETSample submitScore 5", "send IDNETSample getScore", "send IDNETSample postScoreToLeaderBoard 5", "send IDNETSample showLeaderboard", "wait 0.2");
+		Run("send IDNETSample submitScore 5", "send IDNETSample getScore", "send IDNETSample postScoreToLeaderBoard 5");
+		Run("send IDNETSample showLeaderboard", "wait 0.2");
 		Assert.Equal(2, log.Count(l => l == "you must Login to IDNET to submit the score"));
 		Assert.Equal(2, log.Count(l => l == "you must Login to IDNET to retrieve the score"));
 		Assert.DoesNotContain(log, l => l.StartsWith("WWW") || l.StartsWith("posting"));
@@ -181,7 +182,8 @@ public class IdnetTests : GameTest
 	public void AutologinErrorChangesNothing()
 	{
 		Start(2);
-		Run("send IDNET autologin {\"error\":\"none\",\"sessionKey\":\"z\",\"user\":{\"email\":\"z@x.io\",\"nickname\":\"z\",\"pid\":\"1\"}}", "send IDNET login");
+		Run("send IDNET autologin {\"error\":\"none\",\"sessionKey\":\"z\",\"user\":{\"email\":\"z@x.io\",\"nickname\":\"z\",\"pid\":\"1\"}}");
+		Run("send IDNET login");
 		Assert.False(PlayerPrefs.HasKey("sessionKey"));
 		Assert.Contains("TextField 0: ", GUI.drawn);
 	}

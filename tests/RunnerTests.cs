@@ -656,7 +656,8 @@ public class RunnerTests : GameTest
 	{
 		Start(1);
 		Run("click Post");
-		Assert.Contains(log, l => l.StartsWith("[OpenURL] http://m.facebook.com/dialog/feed?") && l.Contains("&description=My Longest distance is 300 meters in RightMood"));
+		Assert.Contains(log, l => l.StartsWith("[OpenURL] http://m.facebook.com/dialog/feed?")
+			&& l.Contains("&description=My Longest distance is 300 meters in RightMood"));
 	}
 
 	[Fact]
@@ -664,7 +665,8 @@ public class RunnerTests : GameTest
 	{
 		Start(1);
 		Run("wait 0.1");
-		Assert.Equal(new[] { "Authenticated, checking achievements", "Error: no achievements found", "Successfully reported achievement progress" }, log.Skip(1).Take(3));
+		string[] lines = { "Authenticated, checking achievements", "Error: no achievements found", "Successfully reported achievement progress" };
+		Assert.Equal(lines, log.Skip(1).Take(3));
 		Run("send GameCenter loadMyAchievements");
 		Assert.Contains("Got 1 achievements", log);
 	}

@@ -66,7 +66,10 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { played.Add(new KeyValuePair<string, float>(clip == null ? null : clip.name, volume)); }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+		{
+			played.Add(new KeyValuePair<string, float>(clip == null ? null : clip.name, volume));
+		}
 		public void Play() { PlayClipAtPoint(clip, transform.position, volume); }
 	}
 }

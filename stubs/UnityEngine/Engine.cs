@@ -111,7 +111,10 @@ namespace UnityEngine
 			return list;
 		}
 
-		static bool Alive(MonoBehaviour mb) { return mb.enabled && mb.awake && !mb.gameObject.destroyed && mb.gameObject.inScene && mb.gameObject.activeInHierarchy; }
+		static bool Alive(MonoBehaviour mb)
+		{
+			return mb.enabled && mb.awake && !mb.gameObject.destroyed && mb.gameObject.inScene && mb.gameObject.activeInHierarchy;
+		}
 
 		static void RunInvokes()
 		{
@@ -148,7 +151,8 @@ namespace UnityEngine
 		{
 			MethodInfo method = null;
 			for (Type t = target.GetType(); t != null && method == null; t = t.BaseType)
-				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				foreach (MethodInfo m in t.GetMethods(
+					BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.Name == name && m.GetParameters().Length == (withArg ? 1 : 0)) { method = m; break; }
 			if (method == null) return false;
 			object result;

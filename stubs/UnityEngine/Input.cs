@@ -12,7 +12,10 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		public static Vector3 acceleration;
 
-		static string Name(KeyCode key) { return key == KeyCode.UpArrow ? "up" : key == KeyCode.DownArrow ? "down" : key == KeyCode.LeftArrow ? "left" : "right"; }
+		static string Name(KeyCode key)
+		{
+			return key == KeyCode.UpArrow ? "up" : key == KeyCode.DownArrow ? "down" : key == KeyCode.LeftArrow ? "left" : "right";
+		}
 
 		public static bool GetKeyDown(string name) { return down.Contains(name); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(Name(key)); }

@@ -132,6 +132,9 @@ namespace UnityEngine
 		public static int Range(int min, int max) { return max <= min ? min : source.Next(min, max); }
 
 		/// <summary>Both ends may be returned.</summary>
-		public static float Range(float min, float max) { return min + (float)(source.Next(0, int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min); }
+		public static float Range(float min, float max)
+		{
+			return min + (float)(source.Next(0, int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
+		}
 	}
 }

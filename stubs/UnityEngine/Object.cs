@@ -283,7 +283,11 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentRef == null ? localPosition : parentRef.rotation * Vector3.Scale(parentRef.lossyScale, localPosition) + parentRef.position; }
+			get
+			{
+				return parentRef == null ? localPosition
+					: parentRef.rotation * Vector3.Scale(parentRef.lossyScale, localPosition) + parentRef.position;
+			}
 			set
 			{
 				if (parentRef == null) { localPosition = value; return; }
