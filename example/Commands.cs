@@ -64,10 +64,11 @@ public static class Commands
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
 
 	/// <summary>What the physics did: the player (with its child colliders) and the first active
-	/// object with the tag enter or leave each other's triggers.</summary>
+	/// object with the tag and an enabled collider enter or leave each other's triggers.</summary>
 	static void Meet(string tag, bool enter)
 	{
-		GameObject player = GameObject.FindWithTag("Player"), other = GameObject.FindWithTag(tag);
+		GameObject player = GameObject.FindWithTag("Player"), other = Engine.objects.FirstOrDefault(
+			g => g.activeInHierarchy && g.tag == tag && g.GetComponent<Collider>()?.enabled != false);
 		if (player == null || other == null)
 		{
 			Console.WriteLine("no active object tagged " + (player == null ? "Player" : tag));

@@ -335,16 +335,19 @@ public class RunnerTests : GameTest
 		Assert.Null(Find("Magnet"));
 		Assert.False(Config.canMagnet || Config.canMulti || Config.canSpeedUp);
 		Run("touch Ending", "wait 0.2");
-		Assert.False(Any("Magnet").activeSelf);
+		Assert.False(Shown("Magnet") || Shown("Multiplier") || Shown("SpeedUp"));
 		Run("wait 40");
-		Assert.True(Config.canMagnet);
-		Assert.False(Config.canSpeedUp);
+		Assert.True(Config.canMagnet && Shown("Magnet"));
+		Assert.False(Config.canSpeedUp || Shown("SpeedUp"));
 		Run("wait 32");
-		Assert.True(Config.canSpeedUp);
-		Assert.False(Config.canMulti);
+		Assert.True(Config.canSpeedUp && Shown("SpeedUp"));
+		Assert.False(Config.canMulti || Shown("Multiplier"));
 		Run("wait 28");
-		Assert.True(Config.canMulti);
+		Assert.True(Config.canMulti && Shown("Multiplier"));
 	}
+
+	/// <summary>Whether the pickup can be met, as touch finds it.</summary>
+	static bool Shown(string pickup) { return Any(pickup).activeInHierarchy && Any(pickup).GetComponent<Collider>().enabled; }
 
 	[Fact]
 	public void PowerUpsUnlockAfterTheTutorialAt10And40And90Seconds()
@@ -523,17 +526,21 @@ public class RunnerTests : GameTest
 		var ints = Enumerable.Range(0, 200).Select(i => MyF.randomInt(1, 3)).ToArray();
 		Assert.Equal(new[] { 1, 2, 3 }, ints.Distinct().OrderBy(i => i));
 		Assert.InRange(MyF.randomDecimal(2, 3), 2, 3);
-		int stayed = 0, idleStayed = 0;
+		int stayed = 0, objectStayed = 0, idleStayed = 0;
 		for (int i = 0; i < 100; i++)
 		{
 			var pair = new[] { 1, 2 };
 			ArrayRandomizer.RandomizeArray(pair);
 			if (pair[0] == 1) stayed++;
+			object[] names = { "a", "b" };
+			ArrayRandomizer.RandomizeArray(names);
+			if ((string)names[0] == "a") objectStayed++;
 			var clips = new UnityScript.Lang.Array("chest", "idle1");
 			Find("Player").AddComponent<GladbaMainmeu>().RandomizeArray(clips);
 			if ((string)clips[0] == "chest") idleStayed++;
 		}
 		Assert.InRange(stayed, 20, 80);
+		Assert.InRange(objectStayed, 20, 80);
 		Assert.InRange(idleStayed, 20, 80);
 		Assert.Equal(new[] { 0, 0, 2 }, ArrayRandomizer.IntArrayExpander(new[] { 2, 0, 1 }));
 		Assert.Equal(new[] { 3, 3, 4 }, ArrayRandomizer.IntDistributor(10, 3));

@@ -476,11 +476,12 @@ first.parentNode.insertBefore(js, first);
 			else if (action =="leaderboard"){
 				JSONObject j = new JSONObject(www.text);
 				if (j.keys[0] == "data" ){
+					// Set before the rows, so an empty list clears the count too.
+					PlayerPrefs.SetInt("leaderboard_count", j["data"].Count);
 					for ( int i=0;i<=j["data"].Count-1;i++){
 						// Rows are stored 1-based as User_N_id, User_N_nickname and User_N_score.
 						// Rows from an earlier, longer list stay stored but fall outside the
 						// count.
-						PlayerPrefs.SetInt("leaderboard_count", j["data"].Count);
 						PlayerPrefs.SetString("User_" + (i+1).ToString() + "_id", j["data"][i]["user"]["id"].ToString());
 						PlayerPrefs.SetString("User_" + (i+1).ToString() + "_nickname", j["data"][i]["user"]["nickname"].ToString());
 						PlayerPrefs.SetInt("User_" + (i+1).ToString() + "_score", int.Parse(j["data"][i]["score"].ToString()));

@@ -32,6 +32,10 @@ public class MoveX : MonoBehaviour
 				return;
 			}
 			speed *= -1f;
+			// Put back on the limit it passed, so that after a long frame it doesn't stay outside
+			// and turn again every frame.
+			position.x = Mathf.Clamp(position.x, -400f, 260f);
+			transform.position = position;
 			// Negates localScale.x so the object faces the new direction.
 			num2 = transform.localScale.x * -1f;
 			Vector3 localScale = transform.localScale;

@@ -12,9 +12,9 @@ public class P_Magnet : MonoBehaviour {
 	public void Update () {
 		
 		// Hidden while a magnet is already active; the pickup reappears once the delay resets
-		// canMagnet.
-		if(!Config.canMagnet) gameObject.SetActiveRecursively(false);
-		else gameObject.SetActiveRecursively(true);
+		// canMagnet. Its renderers and collider are switched, not the object, so Update goes on.
+		foreach(Renderer r in GetComponentsInChildren<Renderer>()) r.enabled = Config.canMagnet;
+		GetComponent<Collider>().enabled = Config.canMagnet;
 		
 	}
 	

@@ -11,9 +11,10 @@ public class P_Multi : MonoBehaviour {
 	
 	public void Update () {
 		
-		// Hidden while a multiplier is active; reshown once canMulti is true again.
-		if(!Config.canMulti) gameObject.SetActiveRecursively(false);
-		else gameObject.SetActiveRecursively(true);
+		// Hidden while a multiplier is active; reshown once canMulti is true again. Its renderers
+		// and collider are switched, not the object, so Update goes on.
+		foreach(Renderer r in GetComponentsInChildren<Renderer>()) r.enabled = Config.canMulti;
+		GetComponent<Collider>().enabled = Config.canMulti;
 		
 	}
 	

@@ -10,9 +10,10 @@ public class P_SpeedUp : MonoBehaviour {
 	
 	public void Update () {
 		
-		// Hidden while a speed boost is active; reshown once canSpeedUp is true again.
-		if(!Config.canSpeedUp) gameObject.SetActiveRecursively(false);
-		else gameObject.SetActiveRecursively(true);
+		// Hidden while a speed boost is active; reshown once canSpeedUp is true again. Its
+		// renderers and collider are switched, not the object, so Update goes on.
+		foreach(Renderer r in GetComponentsInChildren<Renderer>()) r.enabled = Config.canSpeedUp;
+		GetComponent<Collider>().enabled = Config.canSpeedUp;
 		
 	}
 	

@@ -18,12 +18,17 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
+		public bool enabled = true;
 		Material own;
 		/// <summary>This renderer's own material, made on first use.</summary>
 		public Material material { get { return own ?? (own = new Material { name = name }); } }
 	}
 
-	public class Collider : Component { }
+	public class Collider : Component
+	{
+		/// <summary>A disabled collider meets nothing (see the host's touch).</summary>
+		public bool enabled = true;
+	}
 
 	public class GUIText : Behaviour
 	{

@@ -242,6 +242,15 @@ namespace UnityEngine
 
 		public T GetComponent<T>() where T : class { return gameObjectRef.GetComponent<T>(); }
 
+		/// <summary>This object's components of that type, then its active children's.</summary>
+		public T[] GetComponentsInChildren<T>() where T : class
+		{
+			var found = new List<T>(gameObjectRef.GetComponents<T>());
+			foreach (Transform child in transform.children)
+				if (child.gameObject.activeInHierarchy) found.AddRange(child.GetComponentsInChildren<T>());
+			return found.ToArray();
+		}
+
 		/// <summary>Copies an engine component's state into its clone.</summary>
 		internal virtual void CopyTo(Component clone) { }
 	}
